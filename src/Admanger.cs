@@ -1,0 +1,70 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+using UnityEngine.SceneManagement;
+public class Admanger : MonoBehaviour
+{
+    public BannerView banner;
+    public InterstitialAd fullad;
+    public string banner_android;
+    public string fullad_android;
+    public string banner_ios;
+    public string fullad_ios;
+    public Scene _scene;
+    HardWare_key _pause;
+    // Use this for initialization
+    void Start()
+    {
+        starting_adds();
+    }
+
+    public void starting_adds()
+    {
+        banner = new BannerView(banner_android, AdSize.IABBanner, AdPosition.Top);
+        fullad = new InterstitialAd(fullad_android);
+        AdRequest _add_req = new AdRequest.Builder().Build(); // add first gets added
+        banner.LoadAd(_add_req);
+        banner.Show();
+         AdRequest _add_reqs = new AdRequest.Builder().Build(); // add first gets added
+        // Loaded once here; fulladd_show shows whatever this request has loaded.
+        fullad.LoadAd(_add_reqs);
+
+    }
+    public void fulladd_show()
+    {
+        fullad.Show();
+    }
+    public void adDestroy()
+    {
+        fullad.Destroy();
+        banner.Destroy();
+    }
+
+    void Awake()
+    {
+        // Keeps the ads and the click sound alive across scene loads. Home destroys this object
+        // after destroying both ads, so the next main scene starts with a new one.
+        DontDestroyOnLoad(this.gameObject);
+
+    }
+
+    void Update()
+    {
+        _scene = SceneManager.GetActiveScene();
+
+        // The banner is hidden during live play and shown only while paused, won or lost, as read
+        // from HardWare_key on FirstPersonCharacter.
+        if(_scene.name == "Game Sean")
+        {
+            _pause = GameObject.Find("FirstPersonCharacter").GetComponent<HardWare_key>();
+            if(_pause.puse == false && _pause.win == false && _pause.over == false)
+            {
+                banner.Hide();
+            }else
+            {
+                banner.Show();
+            }
+           
+        }
+       
+    }
+}
