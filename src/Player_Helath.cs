@@ -15,7 +15,7 @@ public class Player_Helath : MonoBehaviour
      public HardWare_key hard_script;
      private void Start()
      {
-          if(SceneManager.GetActiveScene().name== "Game Brinolor")
+          if(SceneManager.GetActiveScene().name== "Game Sean")
               {
                  hard_script=GameObject.Find("FirstPersonCharacter").GetComponent<HardWare_key>();
               }

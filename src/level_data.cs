@@ -41,9 +41,8 @@ public class Level : MonoBehaviour
     public HardWare_key hard_script;
      private void Start()
         {
-         // hard_script is looked up only in the "Game Brinolor" scene. In any other scene it keeps
-         // whatever the inspector gave it, and Update still writes to it.
-         if(SceneManager.GetActiveScene().name== "Game Brinolor")
+         // hard_script is looked up in the game scene, "Game Sean", where Update writes to it.
+         if(SceneManager.GetActiveScene().name== "Game Sean")
               {
                  hard_script=GameObject.Find("FirstPersonCharacter").GetComponent<HardWare_key>();
               }

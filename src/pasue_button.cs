@@ -62,7 +62,7 @@ public class pasue_button : MonoBehaviour
         can[2].enabled=false;
         can[3].enabled=false;
         ob[0].SetActive(true); 
-        SceneManager.LoadScene("Game Brinolor");
+        SceneManager.LoadScene("Game Sean");
     }
     public void Next()
     {
@@ -71,7 +71,7 @@ public class pasue_button : MonoBehaviour
         // Raised on the persistent Level_Data, so the reloaded scene reads the next level. Nothing
         // here caps it at 5.
         level_dataObj.level++;
-        SceneManager.LoadScene("Game Brinolor");
+        SceneManager.LoadScene("Game Sean");
     }
     public void exit()
     {

@@ -4,11 +4,30 @@ using static Player;
 
 public class GameTests
 {
+    const string LevelOne = "(-231.9, 264.2, -967.8)";
+
     [Fact]
     public void PlayThenEasyPlacesThePlayerAtLevelOne()
     {
-        string[] shown = Play("tap Main Camera/Buttons_script/play", "tap Main Camera/Buttons_script/easy", "get FPSController/Transform/position");
+        string[] shown = Play(Mission + "easy\nget FPSController/Transform/position");
         Assert.Equal(new[] { "Scene main", "Scene leveSelection", "Scene Game Sean" }, shown.Where(l => l.StartsWith("Scene ")));
-        Assert.Equal("(-231.9, 264.2, -967.8)", shown.Last());
+        Assert.Equal(LevelOne, shown.Last());
+    }
+
+    [Fact]
+    public void RetryAfterGameOverReloadsTheLevelWithFullHealthAndTimeRunning()
+    {
+        string[] shown = Play(Mission + "easy\n" + Fire("enemey1") + "wait 4.5\nget over/Canvas/enabled\n" +
+            "tap FirstPersonCharacter/pasue_button/retry\nget over/Canvas/enabled\nget FPSController/Player_Helath/health\n" +
+            "get FPSController/Transform/position\nwait 0.5\nget enemey1/Transform/position");
+        Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", "Banner hidden", "False", "100", LevelOne, "(-108.3, 267.7, -980.0)" }, shown.TakeLast(8));
+    }
+
+    [Fact]
+    public void NextAfterAWinLoadsTheNextLevel()
+    {
+        string[] shown = Play(Mission + "easy\n" + Fire("enemey1") + Fire("enemey1") + Fire("enemey2") + Fire("enemey2") +
+            "get win/Canvas/enabled\ntap FirstPersonCharacter/pasue_button/Next\nget FPSController/Transform/position\nget enemey3/Transform/position");
+        Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", "(-234.4, 264.2, -1003.6)", "(-174.6, 238.3, -993.9)" }, shown.TakeLast(5));
     }
 }

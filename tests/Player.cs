@@ -5,7 +5,15 @@ using System.IO;
 // Plays the game as a player would: starts example/ and types the commands, one a line.
 static class Player
 {
-    public static string[] Play(params string[] commands)
+    public const string ToLevels = "tap Main Camera/Buttons_script/play\n";
+    public const string Mission = ToLevels + "tap Main Camera/Buttons_script/";
+
+    public static string Fire(string enemy)
+    {
+        return "aim " + enemy + "\ntap FirstPersonCharacter/Player_shooting/Fire\n";
+    }
+
+    public static string[] Play(string commands)
     {
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
         {
@@ -14,7 +22,7 @@ static class Player
         };
         using (var game = Process.Start(start))
         {
-            game.StandardInput.Write(string.Join("\n", commands) + "\n");
+            game.StandardInput.Write(commands + "\n");
             game.StandardInput.Close();
             string output = game.StandardOutput.ReadToEnd();
             game.WaitForExit();
