@@ -68,9 +68,9 @@ public class pasue_button : MonoBehaviour
     {
         hard_script.win=false;
         clikc.Play();
-        // Raised on the persistent Level_Data, so the reloaded scene reads the next level. Nothing
-        // here caps it at 5.
-        level_dataObj.level++;
+        // Raised on the persistent Level_Data, so the reloaded scene reads the next level. After
+        // the fifth comes the first, as Level_Data states.
+        level_dataObj.level = level_dataObj.level % 5 + 1;
         SceneManager.LoadScene("Game Sean");
     }
     public void exit()

@@ -30,4 +30,13 @@ public class GameTests
             "get win/Canvas/enabled\ntap FirstPersonCharacter/pasue_button/Next\nget FPSController/Transform/position\nget enemey3/Transform/position");
         Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", "(-234.4, 264.2, -1003.6)", "(-174.6, 238.3, -993.9)" }, shown.TakeLast(5));
     }
+
+    [Fact]
+    public void NextAfterTheFifthMissionLoadsLevelOne()
+    {
+        string hits = string.Concat(Enumerable.Range(1, 6).Select(i => Fire("enemey" + i) + Fire("enemey" + i)));
+        string[] shown = Play(Mission + "mi5\n" + hits + "get win/Canvas/enabled\ntap FirstPersonCharacter/pasue_button/Next\n" +
+            "get FPSController/Transform/position\nget enemey2/Transform/position\nget point4/Transform/position");
+        Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", LevelOne, "(-199.5, 237.0, -969.5)", "(-164.9, 236.6, -947.8)" }, shown.TakeLast(6));
+    }
 }
