@@ -76,11 +76,14 @@ public class Enemy_AI_patrol : MonoBehaviour
             if(look)
             {
                 gun_shot_timer += Time.deltaTime;
+                // Turns to the player before firing: the patrol above has just turned it to its
+                // waypoint.
+                lookAtPlayer();
                 if(gun_shot_timer > 2)
                 {
                     gun_shot_timer = 0;
+                    Attack();
                 }
-                lookAtPlayer();
             }
             if(Dead)
             {
@@ -101,8 +104,9 @@ public class Enemy_AI_patrol : MonoBehaviour
     public void Attack()
     {
         RaycastHit hit;
-        // Casts along -forward with a range of 200, the opposite direction to Enemy_shoot.
-        Ray shootRay = new Ray(transform.position, -transform.forward);
+        // Casts along forward, toward the player that lookAtPlayer turned it to face, with a range
+        // of 200.
+        Ray shootRay = new Ray(transform.position, transform.forward);
         if (Physics.Raycast(shootRay, out hit, 200))
         {
             if (hit.transform.tag == "Player")

@@ -39,4 +39,13 @@ public class GameTests
             "get FPSController/Transform/position\nget enemey2/Transform/position\nget point4/Transform/position");
         Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", LevelOne, "(-199.5, 237.0, -969.5)", "(-164.9, 236.6, -947.8)" }, shown.TakeLast(6));
     }
+
+    [Fact]
+    public void AnAlertedEnemyAttacksThePlayerEachTwoSeconds()
+    {
+        // "fire fire" is Enemy_shoot's hit, "hit" is Attack's.
+        string[] shown = Play(Mission + "easy\n" + Fire("enemey1") + "wait 1.9\nget FPSController/Player_Helath/health\n" +
+            "wait 0.2\nget FPSController/Player_Helath/health");
+        Assert.Equal(new[] { "fire fire", "75", "fire fire", "hit", "25" }, shown.TakeLast(5));
+    }
 }
