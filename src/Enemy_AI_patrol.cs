@@ -70,20 +70,19 @@ public class Enemy_AI_patrol : MonoBehaviour
                     curwaypoint = 0;
             }
             
-            }
-            
 
+            // A living enemy that has seen the player turns to it, then fires: the patrol above
+            // has just turned it to its waypoint.
             if(look)
             {
                 gun_shot_timer += Time.deltaTime;
-                // Turns to the player before firing: the patrol above has just turned it to its
-                // waypoint.
                 lookAtPlayer();
                 if(gun_shot_timer > 2)
                 {
                     gun_shot_timer = 0;
                     Attack();
                 }
+            }
             }
             if(Dead)
             {
@@ -130,7 +129,7 @@ public class Enemy_AI_patrol : MonoBehaviour
         {
             animatino.Stop();
         }
-     // Runs after lookAtPlayer in the same frame, so this fixed pose overrides any LookAt.
+     // A fixed pose; a dead enemy no longer turns to the player.
      transform.rotation = Quaternion.Euler(270.49f, 90.126f, 179.66f);
 
     }
