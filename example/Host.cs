@@ -61,6 +61,8 @@ public static class Host
                 }
                 Console.WriteLine(value == null ? "None" : Convert.ToString(value, CultureInfo.InvariantCulture));
                 return;
+            case "":
+                return;
             default:
                 throw new ArgumentException("unknown command");
         }
