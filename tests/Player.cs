@@ -13,6 +13,11 @@ static class Player
         return "aim " + enemy + "\ntap FirstPersonCharacter/Player_shooting/Fire\n";
     }
 
+    public static string Get(params string[] paths)
+    {
+        return string.Concat(Array.ConvertAll(paths, path => "get " + path + "\n"));
+    }
+
     public static string[] Play(string commands)
     {
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
