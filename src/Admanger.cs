@@ -11,6 +11,7 @@ public class Admanger : MonoBehaviour
     public string fullad_ios;
     public Scene _scene;
     HardWare_key _pause;
+    bool fullad_shown;
     // Use this for initialization
     void Start()
     {
@@ -25,13 +26,15 @@ public class Admanger : MonoBehaviour
         banner.LoadAd(_add_req);
         banner.Show();
          AdRequest _add_reqs = new AdRequest.Builder().Build(); // add first gets added
-        // Loaded once here; fulladd_show shows whatever this request has loaded.
+        // Loaded here; an interstitial shows only once, so after fulladd_show Update loads a new
+        // one when live play starts again.
         fullad.LoadAd(_add_reqs);
 
     }
     public void fulladd_show()
     {
         fullad.Show();
+        fullad_shown = true;
     }
     public void adDestroy()
     {
@@ -59,6 +62,13 @@ public class Admanger : MonoBehaviour
             if(_pause.puse == false && _pause.win == false && _pause.over == false)
             {
                 banner.Hide();
+                if(fullad_shown)
+                {
+                    fullad_shown = false;
+                    fullad.Destroy();
+                    fullad = new InterstitialAd(fullad_android);
+                    fullad.LoadAd(new AdRequest.Builder().Build());
+                }
             }else
             {
                 banner.Show();

@@ -66,6 +66,7 @@ public class HardWare_key : MonoBehaviour
             else if (_scene.name == "leveSelection")
             {
                 // Removes the persistent Level and Admanger before main, as Home does.
+                GameObject.Find("Admanger").GetComponent<Admanger>().adDestroy();
                 Destroy(GameObject.Find("Level"));
                 Destroy(GameObject.Find("Admanger"));
                 UnityEngine.SceneManagement.SceneManager.LoadScene("main");

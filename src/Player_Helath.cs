@@ -10,6 +10,7 @@ public class Player_Helath : MonoBehaviour
     public float hurt_timer;
     public Text Health_text;
     public AudioSource shot;
+    bool shot_played;
     public pasue_button puse;
      public Admanger adscript;
      public HardWare_key hard_script;
@@ -50,6 +51,7 @@ public class Player_Helath : MonoBehaviour
                       {
                         hurt_timer = 0.0f;
                         hurt = false;
+                        shot_played = false;
                       }
                 }
     }
@@ -57,7 +59,12 @@ public class Player_Helath : MonoBehaviour
     {
         if(hurt){
             shot.enabled=true;
-            shot.Play();
+            // OnGUI runs several times a frame, so the shot plays once for each hurt.
+            if(!shot_played)
+                {
+                    shot.Play();
+                    shot_played = true;
+                }
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blood);}
     }
 }

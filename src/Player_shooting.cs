@@ -24,9 +24,10 @@ public class Player_shooting : MonoBehaviour
           Debug.DrawRay(transform.position,fwd, Color.green);
                if (hit.transform.tag=="Enemy")
                {
-                // Adds one to the level counter on every hit, even another hit on the same enemy.
-                // The first hit sets look and the second sets Dead.
-                levelobje.dead_counter++;
+                // Adds one to the level counter for each of an enemy's first two hits; a hit on a
+                // dead enemy counts nothing. The first hit sets look and the second sets Dead.
+                if (!hit.transform.GetComponent<Enemy_AI_patrol>().Dead)
+                    levelobje.dead_counter++;
                 hit.transform.GetComponent<Enemy_AI_patrol>().hitcount +=1;
                 if (hit.transform.GetComponent<Enemy_AI_patrol>().hitcount>=1)
                 {

@@ -33,8 +33,8 @@ public class Level : MonoBehaviour
     public GameObject enemey1, enemey2, enemey3, enemey4, enemey5, enemey6, enemey7, enemey8, enemey9, enemey10,Player;
     public GameObject point1,point2,point3,point4, point5,point6,point7,point8,point9,point10,point11,point12,point13,point14,point15,point16,point17,point18, point19,point20;
     /// <summary>
-    /// Counts enemy hits, not kills. Player_shooting adds one for every hit on an object tagged
-    /// Enemy.
+    /// Counts enemy hits, not kills. Player_shooting adds one for each of the first two hits on an
+    /// object tagged Enemy.
     /// </summary>
     public int dead_counter;
     public pasue_button puse;
@@ -161,8 +161,8 @@ public class Level : MonoBehaviour
     void Update()
     {
         // Each threshold is twice the number of enemies the level places, because an enemy dies on
-        // its second hit and every hit adds one. Level 1 places two enemies, so 2×2 = 4. Level 5
-        // places six, so 2×6 = 12. The test needs the counter to match exactly.
+        // its second hit and each of its first two hits adds one. Level 1 places two enemies, so
+        // 2×2 = 4. Level 5 places six, so 2×6 = 12. The test needs the counter to match exactly.
         if(Level_int==1&& dead_counter==4)
         {
             // Only the win canvas (index 4) stays on; the indices follow the list in pasue_button.

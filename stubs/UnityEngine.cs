@@ -26,6 +26,7 @@ namespace UnityEngine
             released.Clear();
             DestroyPending();
             if (sceneToLoad != null) Load();
+            foreach (var a in objects.SelectMany(o => o.components).OfType<AudioSource>().Where(a => a.isPlaying)) a.time += dt;
             var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (var b in live.Where(b => b.enabled && !b.started)) { b.started = true; Call(b, "Start"); }
             foreach (var b in live.Where(b => b.enabled && b.started)) Call(b, "Update");
@@ -270,7 +271,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying;
-        public void Play() { isPlaying = true; }
+        public float time;
+        public void Play() { isPlaying = true; time = 0; }
     }
 
     public class Camera : Behaviour { public float fieldOfView = 60; }

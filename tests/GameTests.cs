@@ -20,7 +20,8 @@ public class GameTests
         string[] shown = Play(Mission + "easy\n" + Fire("enemey1") + "wait 4.5\nget over/Canvas/enabled\n" +
             "tap FirstPersonCharacter/pasue_button/retry\nget over/Canvas/enabled\nget FPSController/Player_Helath/health\n" +
             "get FPSController/Transform/position\nwait 0.5\nget enemey1/Transform/position");
-        Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", "Banner hidden", "False", "100", LevelOne, "(-108.3, 267.7, -980.0)" }, shown.TakeLast(8));
+        Assert.Equal(new[] { "True", "Scene Game Sean", "Game Sean", "Banner hidden", "Interstitial destroyed", "False", "100", LevelOne, "(-108.3, 267.7, -980.0)" },
+            shown.TakeLast(9));
     }
 
     [Fact]

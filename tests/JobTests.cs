@@ -27,7 +27,8 @@ public class JobTests
     {
         string[] shown = Play("key Escape\n" + Get("exit/Canvas/enabled") + "tap Main Camera/Buttons_script/NO\n" + Get("exit/Canvas/enabled", "menu/Canvas/enabled") +
             "tap Main Camera/Buttons_script/yes\n" + Get("exit/Canvas/enabled", "menu/Canvas/enabled") + ToLevels + "key Escape\nwait 0.1\n" + Get("Level/Level_Data/level"));
-        Assert.Equal(new[] { "True", "False", "True", "True", "False", "Scene leveSelection", "Scene main", "Banner shown",
+        Assert.Equal(new[] { "True", "False", "True", "True", "False", "Scene leveSelection",
+            "Interstitial destroyed", "Banner hidden", "Banner destroyed", "Scene main", "Banner shown",
             "Can't follow 'get Level/Level_Data/level': no object Level" }, shown.Skip(2));
     }
 
@@ -73,19 +74,25 @@ public class JobTests
     [Fact]
     public void AnEnemyFacingThePlayerShootsEachSecond()
     {
-        string player = Get("FPSController/Player_Helath/health", "FPSController/Player_Helath/hurt", "FPSController/AudioSource/isPlaying");
+        string player = Get("FPSController/Player_Helath/health", "FPSController/Player_Helath/hurt", "FPSController/AudioSource/isPlaying", "FPSController/AudioSource/time");
         string[] shown = Play(Mission + "easy\n" + Fire("enemey1") + "wait 0.5\n" + player + "wait 0.6\n" + player + "wait 0.5\n" + player);
-        Assert.Equal(new[] { "100", "False", "False", "fire fire", "75", "True", "True", "75", "False", "True" }, shown.TakeLast(10));
+        Assert.Equal(new[] { "100", "False", "False", "0", "fire fire", "75", "True", "True", "0.13333334", "75", "False", "True", "0.6333334" }, shown.TakeLast(13));
     }
 
     [Fact]
-    public void GameOverStopsTimeAndShowsTheInterstitialOnce()
+    public void GameOverStopsTimeAndShowsTheInterstitialOnceEachTime()
     {
-        string[] shown = Play(Mission + "easy\n" + Fire("enemey1") + "wait 4\n" + Get("enemey2/Transform/position", "over/Canvas/enabled", "controll/Canvas/enabled") +
-            "wait 1\n" + Get("enemey2/Transform/position"));
+        string death = Fire("enemey1") + "wait 4\n";
+        string[] shown = Play(Mission + "easy\n" + death + Get("enemey2/Transform/position", "over/Canvas/enabled", "controll/Canvas/enabled", "FPSController/AudioSource/time") +
+            "wait 1\n" + Get("enemey2/Transform/position", "FPSController/AudioSource/time"));
         Assert.Single(shown, "Interstitial shown");
-        Assert.Equal(shown[^4], shown[^1]);
-        Assert.Equal(new[] { "True", "False" }, shown.Skip(shown.Length - 3).Take(2));
+        Assert.Equal(shown[^6], shown[^2]);
+        Assert.Equal(new[] { "True", "False" }, shown.Skip(shown.Length - 5).Take(2));
+        // The last shot's sound plays once and runs on; it doesn't restart while time is frozen.
+        Assert.Equal(new[] { "0.9999997", "1.9999988" }, new[] { shown[^3], shown[^1] });
+
+        shown = Play(Mission + "easy\n" + death + "tap " + Pause + "retry\n" + death);
+        Assert.Equal(2, shown.Count(line => line == "Interstitial shown"));
     }
 
     [Fact]
