@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api), an ad service that can't be had
-// here: no ads are fetched; it prints when the banner is shown or hidden and when an interstitial
-// is shown, so that a player sees what the screen would show.
+// here: no ads are fetched; it prints when the banner is shown, hidden or destroyed and when an
+// interstitial is shown or destroyed, so that a player sees what the screen would show.
 using System;
 
 namespace GoogleMobileAds.Api
