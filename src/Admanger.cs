@@ -10,7 +10,7 @@ public class Admanger : MonoBehaviour
     public string banner_ios;
     public string fullad_ios;
     public Scene _scene;
-    HardWare_key _pause;
+    HardWare_key hard_script;
     bool fullad_shown;
     // Use this for initialization
     void Start()
@@ -58,8 +58,8 @@ public class Admanger : MonoBehaviour
         // from HardWare_key on FirstPersonCharacter.
         if(_scene.name == "Game Sean")
         {
-            _pause = GameObject.Find("FirstPersonCharacter").GetComponent<HardWare_key>();
-            if(_pause.puse == false && _pause.win == false && _pause.over == false)
+            hard_script = GameObject.Find("FirstPersonCharacter").GetComponent<HardWare_key>();
+            if(hard_script.puse == false && hard_script.win == false && hard_script.over == false)
             {
                 banner.Hide();
                 if(fullad_shown)
