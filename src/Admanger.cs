@@ -22,13 +22,11 @@ public class Admanger : MonoBehaviour
     {
         banner = new BannerView(banner_android, AdSize.IABBanner, AdPosition.Top);
         fullad = new InterstitialAd(fullad_android);
-        AdRequest _add_req = new AdRequest.Builder().Build(); // add first gets added
-        banner.LoadAd(_add_req);
+        banner.LoadAd(new AdRequest.Builder().Build());
         banner.Show();
-         AdRequest _add_reqs = new AdRequest.Builder().Build(); // add first gets added
         // Loaded here; an interstitial shows only once, so after fulladd_show Update loads a new
         // one when live play starts again.
-        fullad.LoadAd(_add_reqs);
+        fullad.LoadAd(new AdRequest.Builder().Build());
 
     }
     public void fulladd_show()
