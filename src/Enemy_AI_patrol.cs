@@ -97,8 +97,7 @@ public class Enemy_AI_patrol : MonoBehaviour
          // patrols again.
          Speed = 0;
         dopatrol = false;
-        Vector3 players = fpsTarget.position;
-        transform.LookAt(players);
+        transform.LookAt(fpsTarget.position);
     }
     public void Attack()
     {
