@@ -69,7 +69,7 @@ public class HardWare_key : MonoBehaviour
                 GameObject.Find("Admanger").GetComponent<Admanger>().adDestroy();
                 Destroy(GameObject.Find("Level"));
                 Destroy(GameObject.Find("Admanger"));
-                UnityEngine.SceneManagement.SceneManager.LoadScene("main");
+                SceneManager.LoadScene("main");
             }
             else if (_scene.name == "main")
             {
